@@ -9,7 +9,7 @@ public class MiniMapTests
     [Fact]
     public void MiniMapPositionIsCentredAndGetMiniMapFindsTheIdthMap()
     {
-        EngineHost.Boot();
+        Game.Start();
         var anchor = new GameObject("Anchor").AddComponent<RectTransform>();
         anchor.sizeDelta = new Vector2(200, 100);
 
