@@ -89,11 +89,12 @@ public class Timerer : MonoBehaviour
     void Update()
     {
         // Stops at one second rather than zero, so the display never reaches 00:00; both flags are
-        // set again on every frame after that.
+        // set once and the timer then stops.
         if (myTimersec <= 1)
         {
             LevelCompleteCollision.playerReach = true;
             LevelCompleteCollision.Enemywin = true;
+            enabled = false;
         }
         else
         {

@@ -271,9 +271,9 @@ public class RaceTests
     }
 
     [Fact]
-    public void TimerCountsDownTheLevelTimeThenFailsTheRace()
+    public void TimerCountsDownTheLevelTimeThenFailsTheRaceOnce()
     {
-        Game.Start();
+        var output = Game.Start();
         Game.Race(1, 1);
         Game.Run("wait 12.5");
         Assert.Equal("00:49", GameObject.Find("Timer").GetComponent<Text>().text);
@@ -283,6 +283,9 @@ public class RaceTests
         Assert.False(Game.Shown("LevelFailP"));
         Game.Run("wait 0.2");
         Assert.True(Game.Shown("LevelFailP"));
+        int asked = Game.Count(output, "SwitchAdID_ID=3_ADID=");
+        Game.Run("wait 2");
+        Assert.Equal(asked, Game.Count(output, "SwitchAdID_ID=3_ADID="));
     }
 
     [Fact]
