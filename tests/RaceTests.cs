@@ -6,9 +6,14 @@ using Xunit;
 
 public class RaceTests
 {
-    static float Yaw(Transform t)
+    static float Yaw(Vector3 direction)
     {
-        return (float)(Math.Atan2(t.forward.x, t.forward.z) * 180 / Math.PI);
+        return (float)(Math.Atan2(direction.x, direction.z) * 180 / Math.PI);
+    }
+
+    static float Vector3Length(Vector3 v)
+    {
+        return (float)Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
     }
 
     [Fact]
@@ -87,11 +92,6 @@ public class RaceTests
         Assert.True(Game.Shown("Timer"));
     }
 
-    static float Vector3Length(Vector3 v)
-    {
-        return (float)Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
-    }
-
     [Fact]
     public void IntroViewButtonsStepAndWrapRound()
     {
@@ -159,12 +159,12 @@ public class RaceTests
         float top = controls.speed;
         Assert.Equal(0.8f, GameObject.Find("Players").GetComponent<AudioSource>().pitch);
         Vector3 moved = boat.position - start;
-        Assert.Equal(15, (float)(Math.Atan2(moved.x, moved.z) * 180 / Math.PI), 2);
+        Assert.Equal(15, Yaw(moved), 2);
 
         Game.Run("key W up", "key D down", "wait 0.2", "key D up");
-        Assert.Equal(15 + 1.5f * 10, Yaw(boat), 2);
+        Assert.Equal(15 + 1.5f * 10, Yaw(boat.forward), 2);
         Game.Run("click Players TurnLeftDown", "wait 0.1", "click Players TurnLeftUp");
-        Assert.Equal(30 - 1.5f * 5, Yaw(boat), 2);
+        Assert.Equal(30 - 1.5f * 5, Yaw(boat.forward), 2);
         Assert.True(boat.GetChild(0).localRotation.z > 0);
 
         Game.Run("click Players BrakeDown", "wait 0.1");
@@ -189,7 +189,7 @@ public class RaceTests
         Assert.False(NewControls.Instance.Button1.activeSelf);
         Assert.False(NewControls.Instance.Button2.activeSelf);
         Assert.Equal(-10, NewControls.Instance.tilt, 3);
-        Assert.Equal(15 + 0.6f * 10, Yaw(Game.Child("Players", 0)), 2);
+        Assert.Equal(15 + 0.6f * 10, Yaw(Game.Child("Players", 0).forward), 2);
     }
 
     [Fact]
@@ -329,7 +329,7 @@ public class RaceTests
         Vector3 behind = boat.position - camera.position;
         Assert.Equal(10, (float)Math.Sqrt(behind.x * behind.x + behind.z * behind.z), 2);
         Assert.Equal(-5, behind.y, 1);
-        Assert.Equal(Yaw(boat), Yaw(camera), 0);
+        Assert.Equal(Yaw(boat.forward), Yaw(camera.forward), 0);
 
         typeof(UnityStandardAssets.Utility.SmoothFollow).GetField("target", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(camera.GetComponent<UnityStandardAssets.Utility.SmoothFollow>(), null);
         Vector3 before = camera.position;
