@@ -18,9 +18,14 @@ public static class Commands
         }
         switch (words[0])
         {
-            // A tap on a button, or a message from the Android side: click OBJECT METHOD [VALUE].
+            // A tap on a button: click OBJECT METHOD [VALUE].
             case "click" when words.Length is 3 or 4:
                 Find(words[1])?.SendMessage(words[2], words.Length == 3 ? null : int.TryParse(words[3], out int number) ? number : words[3]);
+                return;
+            // A message from the Android side, as UnitySendMessage sends it: message OBJECT METHOD TEXT,
+            // where TEXT is the rest of the line and always a string.
+            case "message" when words.Length >= 4:
+                Find(words[1])?.SendMessage(words[2], line.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries)[3]);
                 return;
             case "key" when words.Length == 3 && Enum.TryParse(words[1], out KeyCode key) && words[2] is "down" or "up":
                 if (words[2] == "down")

@@ -83,8 +83,9 @@ public class AdTests
         Assert.Contains("[Android] isNativeInterstitialAdHide(2)", output.ToString());
         Assert.Contains("[Android] isRewardHide(1)", output.ToString());
 
-        Game.Run("click SDKManager onAdClick 3", "click SDKManager onShowMsg 2_1", "click SDKManager onShowMsg 2_1_1", "click SDKManager onShowMsg broken");
+        Game.Run("message SDKManager onAdClick 3", "message SDKManager onShowMsg 12", "message SDKManager onShowMsg 2_1", "message SDKManager onShowMsg 2_1_1", "message SDKManager onShowMsg broken");
         Assert.Contains("onAdClick===3", output.ToString());
+        Assert.Contains("onShowMsg===12", output.ToString());
         Assert.Contains("onShowMsg===2_1_1", output.ToString());
         Assert.Contains("onShowMsg===broken", output.ToString());
         Assert.DoesNotContain("Exception", output.ToString());
