@@ -103,8 +103,8 @@ public class SDKManager : MonoBehaviour
     ***************/
     public static SDKManager GetInstance()
     {
-        // A MonoBehaviour made with new is not attached to a GameObject, so callers should have
-        // the scene object's Awake run first to set up real state.
+        // Awake sets the scene object. Before it runs, a MonoBehaviour made with new, attached to
+        // no GameObject, is returned.
         if (instance == null)
         {
             instance = new SDKManager();
@@ -114,6 +114,7 @@ public class SDKManager : MonoBehaviour
 
     void Awake()
     {
+        instance = this;
         this.gameObject.name = "SDKManager";
         // Kept across scene loads so that Update keeps handling the Escape key in every scene.
         DontDestroyOnLoad(this.gameObject);
@@ -249,11 +250,12 @@ public class SDKManager : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// Has no Hide guard, so calling this off Android reaches the Java bridge anyway.
-    /// </summary>
     public bool isRewardHide(int param)
     {
+        if (Hide)
+        {
+            return false;
+        }
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
@@ -572,11 +574,17 @@ public class SDKManager : MonoBehaviour
     }
 
     /// <summary>
-    /// No Hide guard, so off Android this reaches the Java bridge.
+    /// Not guarded by Hide, so a DEMO build still quits through the Java side; off Android, where
+    /// there is no Java side, the application quits directly.
     /// </summary>
     public void Quit_Unity()
     {
         print("SDKQuit");
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            Application.Quit();
+            return;
+        }
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");

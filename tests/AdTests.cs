@@ -16,6 +16,7 @@ public class AdTests
         Assert.Contains("[Android] UShowMultipleNativeInterstitialAd(1)", output.ToString());
 
         var sdk = SDKManager.GetInstance();
+        Assert.Same(Object.FindObjectOfType<SDKManager>(), sdk);
         sdk.AdShowRequest_Unity(3, 7);
         sdk.AdShowRequest_Unity(5);
         Assert.Contains("[Android] UShowReward(7)", output.ToString());
