@@ -44,6 +44,14 @@ public class RaceTests
         Assert.Single(Enumerable.Range(0, 10), i => Game.Child("Oppent", i).gameObject.activeSelf);
         Assert.Equal(Game.Child("oppent_pos", 0).position.ToString(), rival.transform.position.ToString());
         Assert.InRange(rival.GetComponent<RCC_AICarController>().maximumSpeed, 80, 99);
+
+        // Each later level's picks are different cars, so all five rivals race.
+        foreach (int level in new[] { 11, 12, 13, 14, 15 })
+        {
+            Game.Start();
+            Game.Race(level, 1);
+            Assert.Equal(5, Enumerable.Range(0, 10).Count(i => Game.Child("Oppent", i).gameObject.activeSelf));
+        }
     }
 
     [Fact]
