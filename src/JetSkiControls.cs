@@ -115,11 +115,11 @@ public class JetSkiControls : MonoBehaviour
 			{
 				if (speed < 0)
 				{
-					speed++;
+					speed = Mathf.Min(speed + 1, 0);
 				}
 				else if (speed > 0)
 				{
-					speed--;
+					speed = Mathf.Max(speed - 1, 0);
 				}
 
 				else if (speed == 0)

@@ -120,6 +120,12 @@ public class NewControls : MonoBehaviour
             GetComponent<AudioSource>().volume = 0;
         }
 
+        // Key presses are read once per frame here, not per physics step.
+        if (xyz && Input.GetKeyDown(KeyCode.Escape))
+        {
+            FindObjectOfType<SDKManager>().Quit_UnityByType();
+        }
+
         // Pitch bands are 0.4 up to 20, 0.8 up to 60, and 1 above that. Input here never takes
         // speed past about 25.2, so the upper bands need speed set from elsewhere.
         if (speed <= 20)
@@ -162,10 +168,6 @@ public class NewControls : MonoBehaviour
             
 
             StartGame = true;
-            if (Input.GetKeyDown(KeyCode.Escape))
-            {
-                FindObjectOfType<SDKManager>().Quit_UnityByType();
-            }
             
                 // Moving happens before this step's input, so speed changes show one step later.
                 // Both branches move by forward * speed.
@@ -218,11 +220,11 @@ public class NewControls : MonoBehaviour
                 {
                     if (speed < 0)
                     {
-                        speed++;
+                        speed = Mathf.Min(speed + 1, 0);
                     }
                     else if (speed > 0)
                     {
-                        speed--;
+                        speed = Mathf.Max(speed - 1, 0);
                     }
 
                     else if (speed == 0)

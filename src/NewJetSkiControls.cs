@@ -67,6 +67,11 @@ public class NewJetSkiControls : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Android sends its back button as Escape.
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            FindObjectOfType<SDKManager>().Quit_UnityByType();
+        }
     }
 
     // Physics
@@ -74,12 +79,6 @@ public class NewJetSkiControls : MonoBehaviour
     {
         // Always true here, so input is handled on every step.
         StartGame = true;
-
-        // Android sends its back button as Escape.
-        if (Input.GetKeyDown(KeyCode.Escape))
-        {
-            FindObjectOfType<SDKManager>().Quit_UnityByType();
-        }
 
         // Moves before this step's input is applied, so new speed takes effect next step. Both
         // branches move by forward * speed.
@@ -136,11 +135,11 @@ public class NewJetSkiControls : MonoBehaviour
             {
                 if (speed < 0)
                 {
-                    speed++;
+                    speed = Mathf.Min(speed + 1, 0);
                 }
                 else if (speed > 0)
                 {
-                    speed--;
+                    speed = Mathf.Max(speed - 1, 0);
                 }
 
                 else if (speed == 0)

@@ -37,6 +37,8 @@ public class ControllerTests
         Game.Run("key W down", "wait 0.2");
         Assert.Equal(1, controls.speed, 3);
         Assert.True(controls.transform.position.z > 0);
+        Game.Run("wait 0.06", "key W up", "click JetSki BrakeDown", "wait 0.1");
+        Assert.Equal(0, controls.speed);
 
         var wall = Boundary();
         EngineHost.Contact(controls.gameObject, wall);
@@ -52,6 +54,8 @@ public class ControllerTests
         Game.Run("key W down", "wait 0.2", "key D down", "wait 0.1");
         Assert.Equal(3, controls.speed, 3);
         Assert.True(controls.transform.forward.x > 0);
+        Game.Run("wait 0.02", "key W up", "click JetSki BrakeDown", "wait 0.1");
+        Assert.Equal(0, controls.speed);
 
         EngineHost.Contact(controls.gameObject, Boundary());
         Assert.Equal(2, controls.speed);

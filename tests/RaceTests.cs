@@ -177,7 +177,9 @@ public class RaceTests
 
         Game.Run("click Players BrakeDown", "wait 0.1");
         Assert.Equal(top - 5, controls.speed, 3);
-        Game.Run("wait 1", "click Players BrakeUp", "key S down", "wait 2");
+        Game.Run("wait 1");
+        Assert.Equal(0, controls.speed);
+        Game.Run("click Players BrakeUp", "key S down", "wait 2");
         Assert.InRange(controls.speed, -10.21f, -10);
 
         Game.Run("key Escape down", "wait 0.02");

@@ -212,6 +212,16 @@ namespace UnityEngine
             return Math.Max(a, b);
         }
 
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
+
+        public static float Min(float a, float b)
+        {
+            return Math.Min(a, b);
+        }
+
         internal static float Clamp01(float t)
         {
             return Math.Clamp(t, 0f, 1f);
