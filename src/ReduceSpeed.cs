@@ -9,6 +9,7 @@ public class ReduceSpeed : MonoBehaviour
 
 
     public AudioClip crash;
+    AudioSource fx;
     // Use this for initialization
     void Start()
     {
@@ -35,7 +36,11 @@ public class ReduceSpeed : MonoBehaviour
           other.gameObject.tag == "china2" ||
           other.gameObject.tag == "italy2")
         {
-            AudioSource fx = gameObject.AddComponent<AudioSource>();
+            // One source is added on the first crash and reused after.
+            if (fx == null)
+            {
+                fx = gameObject.AddComponent<AudioSource>();
+            }
             fx.PlayOneShot(crash);
             // Sets speed to zero; the throttle then has to build speed back from 0.
             NewControls.Instance.speed = 0;
