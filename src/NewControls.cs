@@ -35,7 +35,7 @@ public class NewControls : MonoBehaviour
 
 
 
-    bool xyz;
+    bool isSetUp;
 
     public static NewControls Instance
     {
@@ -53,9 +53,9 @@ public class NewControls : MonoBehaviour
 
     void Start()
     {
-        xyz = false;
-        // Setup runs 1 s later. Until then xyz stays false, and FixedUpdate does nothing while
-        // Country and child0 are unset.
+        isSetUp = false;
+        // Setup runs 1 s later. Until then isSetUp stays false, and FixedUpdate does nothing
+        // while Country and child0 are unset.
         Invoke("Start1", 1.0f);
     }
     void Start1()
@@ -102,7 +102,7 @@ public class NewControls : MonoBehaviour
 
         StartGame = false;
         
-        xyz = true;
+        isSetUp = true;
 
         BoosterCheck = false;
     }
@@ -121,7 +121,7 @@ public class NewControls : MonoBehaviour
         }
 
         // Key presses are read once per frame here, not per physics step.
-        if (xyz && Input.GetKeyDown(KeyCode.Escape))
+        if (isSetUp && Input.GetKeyDown(KeyCode.Escape))
         {
             FindObjectOfType<SDKManager>().Quit_UnityByType();
         }
@@ -163,7 +163,7 @@ public class NewControls : MonoBehaviour
     // Physics
     void  FixedUpdate()
     {
-        if (xyz)
+        if (isSetUp)
         {
             
 
