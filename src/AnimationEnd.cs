@@ -14,13 +14,13 @@ public class AnimationEnd : MonoBehaviour {
     void Start() {
         audiosourc = GetComponent<AudioSource>();
         _321text.text = string.Empty;
-        StartCoroutine(coroutine());
+        StartCoroutine(Countdown());
     }
 
     /// <summary>
     /// Waits 17.5 s for the intro, shows 3, 2, 1, 0 one second apart, then starts the race.
     /// </summary>
-    IEnumerator coroutine()
+    IEnumerator Countdown()
     {
         yield return new WaitForSeconds(17.5f);
         _321text.text = "3";
