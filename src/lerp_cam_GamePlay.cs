@@ -27,7 +27,7 @@ public class lerp_cam_GamePlay : MonoBehaviour
     private float time, time1, t_ = 6f;
     private GameObject camTarget;
     public static lerp_cam_GamePlay Instance;
-    int stater_i;
+    int starterNumber;
     /// <summary>
     /// Both camera lookups use the "mycam" tag, so initialPos is the camera's own transform and
     /// moves with it during a lerp.
@@ -43,7 +43,7 @@ public class lerp_cam_GamePlay : MonoBehaviour
         {
             target.Add(go.transform);
         }
-        stater_i = 3;
+        starterNumber = 3;
         // The countdown starts one second in, and each later step is scheduled three seconds
         // apart.
         Invoke("next", 1f);
@@ -110,20 +110,20 @@ public class lerp_cam_GamePlay : MonoBehaviour
     {
         if (GameObject.Find("Starter"))
         {
-            if (stater_i != 0)
+            if (starterNumber != 0)
             {
 
-                GameObject.Find("Starter").GetComponent<Text>().text = stater_i.ToString();
+                GameObject.Find("Starter").GetComponent<Text>().text = starterNumber.ToString();
             }
             else
             {
-                GameObject.Find("Starter").GetComponent<Text>().text = "GO".ToString();
+                GameObject.Find("Starter").GetComponent<Text>().text = "GO";
                 Invoke("RemoveText", 2f);
             }
         }
-        // stater_i goes below zero after GO, but the next call is only scheduled while i is under
-        // 3, so the text stops updating.
-        stater_i--;
+        // starterNumber goes below zero after GO, but the next call is only scheduled while i is
+        // under 3, so the text stops updating.
+        starterNumber--;
 
 
         if (i < 3)
