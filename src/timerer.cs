@@ -104,7 +104,7 @@ public class Timerer : MonoBehaviour
             int minutes = Mathf.FloorToInt(myTimersec / 60);
             int seconds = Mathf.FloorToInt(myTimersec - minutes * 60);
 
-            timerText.text = "" + string.Format("{00:00}:{01:00}", minutes, seconds);
+            timerText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         }
     }
 }
